@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using GALREVAN.Framework.Entities.Metadata;
 using GALREVAN.Mussurana.Entities;
 
 // A parameter and a template whose default threshold watches it
